@@ -1,0 +1,49 @@
+using UnityEngine;
+public class HostageScript : MonoBehaviour {
+
+	public bool startmoving;
+	public bool reachedDestination;
+	public Vector3 finaldistination;
+	public Transform destinationPoint;
+	public float speed;
+	/// <summary>
+	/// Static and never reset here, so the count is shared by all hostages and persists across
+	/// scene reloads.
+	/// </summary>
+	public static int HostagesCount;
+	public int TotalHosatge;
+	public GameObject PoliceCar;
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if(startmoving){
+			
+			transform.position = Vector3.MoveTowards(transform.position, destinationPoint.position, speed * Time.deltaTime);   	
+			transform.LookAt (destinationPoint.transform.position);
+			
+		}
+		
+	}
+
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.gameObject.tag =="PolicePoint"){
+			HostagesCount++;
+			GetComponent<Animator>().SetBool("setfreeRun",false);
+			// Deactivating stops Update, so the hostage stops moving.
+			this.gameObject.SetActive(false);
+			startmoving = false;
+			// Each hostage compares against its own TotalHosatge.
+			if(HostagesCount >= TotalHosatge){
+			PoliceCar.GetComponent<RescuePoliceCar>().startmoving = true;
+			
+			}
+		}
+		
+	}
+}
