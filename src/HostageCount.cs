@@ -24,7 +24,7 @@ public class HostageCount : MonoBehaviour {
         Debug.Log("Oncollision");
         if (collision.gameObject.tag == "Hostage")
         {
-            HostagesCount = 1;
+            HostagesCount++;
             if (HostagesCount >= TotalHosatge)
             {
                 // The parent must have a RescuePoliceCar.
