@@ -7,8 +7,7 @@ public class HostageScript : MonoBehaviour {
 	public Transform destinationPoint;
 	public float speed;
 	/// <summary>
-	/// Static and never reset here, so the count is shared by all hostages and persists across
-	/// scene reloads.
+	/// Static, so the count is shared by all hostages; each hostage zeroes it in Start.
 	/// </summary>
 	public static int HostagesCount;
 	public int TotalHosatge;
@@ -16,6 +15,7 @@ public class HostageScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		HostagesCount = 0;
 	}
 	
 	// Update is called once per frame

@@ -9,8 +9,7 @@ public class disposingObject : MonoBehaviour {
 	public float shrinkingSpeed;
 	public  GameObject GP_canvasObj;
 	/// <summary>
-	/// Shared by every instance and never reset here, so disposals keep counting across levels for
-	/// as long as the app runs.
+	/// Shared by every instance; reset when the level unloads, as the cars only start on their drop.
 	/// </summary>
 	public static int Disposecount;
 	public bool ObjectiveCompletebool;
@@ -91,5 +90,9 @@ public class disposingObject : MonoBehaviour {
 
 		GP_canvasObj.GetComponent<GamePlayCanvasScript> ().ObjectiveCompletefun();
 
+	}
+	void OnDestroy()
+	{
+		Disposecount = 0;
 	}
 }

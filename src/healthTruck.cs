@@ -9,7 +9,7 @@ public class healthTruck : MonoBehaviour {
 	public bool truckdead;
 	public GameObject GunWreakCar;
 	/// <summary>
-	/// Static and never reset here, so kills add up across every truck and every level.
+	/// Static, so kills add up across every truck; each truck zeroes it in Start.
 	/// </summary>
 	public static int Buskilledcount;
 	public int levelno;
@@ -19,6 +19,7 @@ public class healthTruck : MonoBehaviour {
 		levelno = PlayerPrefs.GetInt ("Missons");
 		GP_canvasObj = GameObject.Find ("GamePlayPanelCanvas");
 		ObjectiveCompletebool = false;
+		Buskilledcount = 0;
 	}
 	
 	// Update is called once per frame

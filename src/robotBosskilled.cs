@@ -8,7 +8,8 @@ public class robotbosskilled : MonoBehaviour {
 	public GameObject SmookeParticals;
 	public int levelno;
 	/// <summary>
-	/// Static and never reset here, so the count carries across levels.
+	/// Static, so every boss shares it; reset when the level unloads, as a boss may only start
+	/// after the first dies.
 	/// </summary>
 	public static int Bosskilledcount;
 
@@ -64,5 +65,9 @@ public class robotbosskilled : MonoBehaviour {
 	{
 		CancelInvoke ("level4");
 		Invoke ("ObjectiveCompleteFun", 2f);
+	}
+	void OnDestroy()
+	{
+		Bosskilledcount = 0;
 	}
 }

@@ -27,9 +27,12 @@ namespace UnityEngine
 		static readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 		static int frameCount;
 
-		// Clears the scene, the clock, pending calls and input between runs.
+		// Unloads the scene, as leaving a level does (OnDestroy of the behaviours that were awake),
+		// and clears the clock, pending calls and input between runs.
 		public static void Reset()
 		{
+			foreach (MonoBehaviour b in awoken.ToList())
+				Call(b, "OnDestroy");
 			scene.Clear();
 			invokes.Clear();
 			routines.Clear();

@@ -188,9 +188,7 @@ public class MissionTests : SceneTest
 		GameObject site = Make("DisposeSite");
 		Collider place = Make("DisposePlace", site, tag: "DisposePlace").AddComponent<Collider>();
 		Make("Marker", site);
-		var car = Make("BatteryCar", site, false).AddComponent<disposingObject>();
-		car.Car = Make("CarModel", car.gameObject);
-		car.shrinkingSpeed = 2;
+		disposingObject car = BatteryCar(site);
 		GameObject lying = Make("Lying", tag: "Disposal");
 		Play(0.02f);
 
@@ -217,6 +215,23 @@ public class MissionTests : SceneTest
 		Assert.True(car.Car.transform.localScale.x < 0.5f);
 		Assert.Equal(1, Globle.killrobots);
 		Assert.True(Completed);
+
+		// Played again in the same session, the level completes on its first disposal again.
+		Load();
+		car = BatteryCar(Make("DisposeSite"));
+		car.gameObject.SetActive(true);
+		Play(0.02f);
+		car.disposeBool = true;
+		Play(5f);
+		Assert.True(Completed);
+	}
+
+	static disposingObject BatteryCar(GameObject site)
+	{
+		var car = Make("BatteryCar", site, false).AddComponent<disposingObject>();
+		car.Car = Make("CarModel", car.gameObject);
+		car.shrinkingSpeed = 2;
+		return car;
 	}
 
 	static ParkinglotEnterence ParkingLot(int level)

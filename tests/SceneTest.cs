@@ -9,16 +9,20 @@ using Xunit;
 // GamePlayPanelCanvas with its objective panels.
 public abstract class SceneTest
 {
-	protected readonly GamePlayCanvasScript Canvas;
-	protected readonly GameObject FailText;
+	protected GamePlayCanvasScript Canvas;
+	protected GameObject FailText;
 
 	protected SceneTest()
 	{
-		Host.Reset();
 		PlayerPrefs.DeleteAll();
 		Globle.killrobots = Globle.killcriminals = 0;
-		healthTruck.Buskilledcount = robotbosskilled.Bosskilledcount = disposingObject.Disposecount = HostageScript.HostagesCount = 0;
+		Load();
+	}
 
+	// Unloads the scene, as leaving a level does, and loads a new one with the canvas.
+	protected void Load()
+	{
+		Host.Reset();
 		GameObject canvas = Make("GamePlayPanelCanvas");
 		Canvas = canvas.AddComponent<GamePlayCanvasScript>();
 		Canvas.ObjectiveCompletePanel = Make("ObjectiveCompletePanel", canvas, false);
