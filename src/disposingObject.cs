@@ -37,9 +37,9 @@ public class disposingObject : MonoBehaviour {
 		if (disposeBool) {
 			Car.transform.localScale = Vector3.Lerp (Car.transform.localScale,scale,Time.deltaTime*shrinkingSpeed);
 			Car.transform.localPosition = Vector3.Lerp(Car.transform.localPosition,scale,Time.deltaTime*shrinkingSpeed);
-			// This is queued every frame while shrinking; InvokeTagChange cancels the queued
-			// repeats when the first one fires.
-			Invoke ("InvokeTagChange", 1.5f);
+			// Queued every frame until the first one fires, which cancels the queued repeats.
+			if (!isshrinked && !ObjectiveCompletebool)
+				Invoke ("InvokeTagChange", 1.5f);
 		}
 		// Unity's Vector3 == is approximate, so the Lerp, which never quite arrives, still ends up
 		// counting as reached.
