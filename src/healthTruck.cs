@@ -28,7 +28,7 @@ public class healthTruck : MonoBehaviour {
 		if (TruckHealth <= 0 && !ObjectiveCompletebool) {
 
 			gameObject.SetActive (false);
-			GameObject temp = Instantiate (GunWreakCar, this.gameObject.transform.position, this.gameObject.transform.rotation);
+			Instantiate (GunWreakCar, this.gameObject.transform.position, this.gameObject.transform.rotation);
             Globle.killrobots++;
 			Buskilledcount++;
 			ObjectiveCompletebool = true;
