@@ -4,7 +4,7 @@ using Invector;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 to 18 and 20 of shared/jobs.md: the missions' opponents, objectives and scene switches.
+// The missions' opponents, objectives and scene switches.
 public class MissionTests : SceneTest
 {
 	static OponentRobotController Opponent(float health)

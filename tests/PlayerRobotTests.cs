@@ -5,7 +5,7 @@ using UnityEngine.EventSystems;
 using UnityStandardAssets.CrossPlatformInput;
 using Xunit;
 
-// Jobs 1 to 6 and 19 of shared/jobs.md: the player robot's buttons, gear, flight, aim, damage and throw.
+// The player robot's buttons, gear, flight, aim, damage and throw.
 public class PlayerRobotTests : SceneTest
 {
 	ButtonsManager Buttons(bool shown)
