@@ -28,7 +28,7 @@ namespace UnityStandardAssets.CrossPlatformInput
 
 namespace UnityStandardAssets.Characters.ThirdPerson
 {
-	public static class Unused
+	public class ThirdPersonCharacter
 	{
 	}
 }
