@@ -27,18 +27,18 @@ static class Program
 		health.GunWreakCar = new GameObject("GunWreakCar");
 
 		var bullet = new GameObject("Bullet") { tag = "Bullet" };
-		Host.Frame(0.02f);
+		Host.Frame(Time.fixedDeltaTime);
 		for (int hit = 1; truck.activeSelf; hit++)
 		{
 			truck.SendMessage("OnCollisionEnter", new Collision(bullet));
-			Host.Frame(0.02f);
+			Host.Frame(Time.fixedDeltaTime);
 			Console.WriteLine($"hit {hit}: truck health {health.TruckHealth}");
 		}
 		GameObject wreck = GameObject.Find("GunWreakCar(Clone)");
 		Console.WriteLine($"truck destroyed at {Time.time:0.00} s; {wreck.name} at {wreck.transform.position}; kills {Globle.killrobots}");
 
 		while (!panels.ObjectiveCompletePanel.activeSelf)
-			Host.Frame(0.02f);
+			Host.Frame(Time.fixedDeltaTime);
 		Console.WriteLine($"objective completed at {Time.time:0.00} s");
 	}
 }

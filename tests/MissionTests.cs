@@ -54,7 +54,7 @@ public class MissionTests : SceneTest
 		var next = opponent.gameObject.AddComponent<ActiveNewOponent>();
 		next.Robot = Make("NextRobot", active: false);
 		next.antenna = Make("Antenna", active: false);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Hit(opponent.gameObject, "Bullet");
 		AssertTurnsTrueAfter(0.52f, () => next.Robot.activeSelf && next.antenna.activeSelf);
 	}
@@ -66,7 +66,7 @@ public class MissionTests : SceneTest
 		OponentRobotController first = Opponent(10), second = Opponent(10);
 		first.gameObject.AddComponent<robotbosskilled>();
 		second.gameObject.AddComponent<robotbosskilled>();
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Hit(first.gameObject, "Bullet");
 		Play(4.5f);
@@ -82,7 +82,7 @@ public class MissionTests : SceneTest
 	public void RobotBossLevelCallCompletesTwoSecondsLater()
 	{
 		var boss = Opponent(10).gameObject.AddComponent<robotbosskilled>();
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		boss.level5();
 		AssertTurnsTrueAfter(2f, () => Completed);
 	}
@@ -102,7 +102,7 @@ public class MissionTests : SceneTest
 	{
 		Mission(1);
 		v_AIController first = CriminalBoss(), second = CriminalBoss();
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		first.currentHealth = 0;
 		Play(1.2f);
@@ -125,7 +125,7 @@ public class MissionTests : SceneTest
 		Mission(7);
 		GameObject shutter = Make("Shutter", Make("ShutterTriggers"), false);
 		v_AIController[] bosses = { CriminalBoss(), CriminalBoss(), CriminalBoss() };
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		bosses[0].currentHealth = bosses[1].currentHealth = 0;
 		Play(2f);
@@ -143,7 +143,7 @@ public class MissionTests : SceneTest
 		Animator right = Make("AnimDoorRight").AddComponent<Animator>();
 		GameObject trigger = Make("ShutterTrigger");
 		trigger.AddComponent<ShutterDoorScript>();
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Enter(trigger, "Player");
 		Assert.True(left.GetBool("openDoor") && right.GetBool("openDoor"));
 	}
@@ -161,7 +161,7 @@ public class MissionTests : SceneTest
 			truck.GunWreakCar = wreck;
 		}
 		trucks[0].transform.position = new Vector3(5, 0, 20);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Hit(trucks[0].gameObject, "Bullet");
 		Hit(trucks[0].gameObject, "Bullet");
@@ -190,7 +190,7 @@ public class MissionTests : SceneTest
 		Make("Marker", site);
 		disposingObject car = BatteryCar(site);
 		GameObject lying = Make("Lying", tag: "Disposal");
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		player.SendMessage("OnTriggerEnter", place);
 		Assert.False(dispose.disposeBtn.activeSelf);
@@ -220,7 +220,7 @@ public class MissionTests : SceneTest
 		Load();
 		car = BatteryCar(Make("DisposeSite"));
 		car.gameObject.SetActive(true);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		car.disposeBool = true;
 		Play(5f);
 		Assert.True(Completed);
@@ -252,7 +252,7 @@ public class MissionTests : SceneTest
 	public void ParkingLotSwitchesOnOneCarOnLevelThreeAndBothOnLevelFive()
 	{
 		ParkinglotEnterence three = ParkingLot(3), five = ParkingLot(5);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Enter(three.gameObject, "Player");
 		Enter(five.gameObject, "Player");
 		Assert.Equal(1, CarsSwitchedOn(three));
@@ -263,7 +263,7 @@ public class MissionTests : SceneTest
 	public void ParkingLotIgnoresOtherLevelsAndOtherTags()
 	{
 		ParkinglotEnterence four = ParkingLot(4), five = ParkingLot(5);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Enter(four.gameObject, "Player");
 		Enter(five.gameObject, "Hostage");
 		Assert.Equal(0, CarsSwitchedOn(four) + CarsSwitchedOn(five));
@@ -300,7 +300,7 @@ public class MissionTests : SceneTest
 			run.TotalHosatge = 2;
 			run.PoliceCar = police.gameObject;
 		}
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Enter(trigger, "Player");
 		Assert.All(rescue.Hostages, h => Assert.True(h.GetComponent<Animator>().GetBool("setfree") && h.GetComponent<Animator>().GetBool("setfreeRun")));
@@ -322,7 +322,7 @@ public class MissionTests : SceneTest
 		RescuePoliceCar police = PoliceCar();
 		GameObject bumper = Make("Bumper", police.gameObject);
 		bumper.AddComponent<HostageCount>().TotalHosatge = 2;
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Hit(bumper, "Hostage");
 		Play(0.1f);
@@ -337,7 +337,7 @@ public class MissionTests : SceneTest
 	{
 		GameObject police = Make("Police");
 		police.AddComponent<policeCollision>().GP_canvasObj = Canvas.gameObject;
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Hit(police, "bullet");
 		AssertTurnsTrueAfter(2f, () => Failed);
 		Assert.Equal(" You killed your men !!", FailReason);
@@ -376,7 +376,7 @@ public class MissionTests : SceneTest
 		gas.items = new[] { Make("Gas1"), Make("Gas2") };
 		var lights = Make("Switch").AddComponent<turnoff>();
 		lights.items = Make("Lights");
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Enter(gas.gameObject, "Player");
 		Enter(lights.gameObject, "Player");

@@ -28,7 +28,7 @@ public class PlayerRobotTests : SceneTest
 		PlayerPrefs.SetInt("Saber", 1);
 		PlayerPrefs.SetInt("Shield", 2);
 		ButtonsManager buttons = Buttons(false);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.Equal(new[] { true, true, true, true, false }, Shown(buttons));
 	}
 
@@ -38,12 +38,12 @@ public class PlayerRobotTests : SceneTest
 		Mission(3);
 		PlayerPrefs.SetInt("Saber", 1);
 		ButtonsManager hidden = Buttons(true);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.Equal(new[] { false, false, false, false, false }, Shown(hidden));
 
 		Mission(10);
 		ButtonsManager untouched = Buttons(true);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.Equal(new[] { true, true, true, true, true }, Shown(untouched));
 	}
 
@@ -63,7 +63,7 @@ public class PlayerRobotTests : SceneTest
 		PlayerPrefs.SetInt("Saber", 1);
 		PlayerPrefs.SetInt("Shield", 0);
 		RobotProperties robot = Gear(true);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.True(robot.Saber.activeSelf);
 		Assert.False(robot.Shield.activeSelf);
 	}
@@ -75,7 +75,7 @@ public class PlayerRobotTests : SceneTest
 		PlayerPrefs.SetInt("Saber", 1);
 		PlayerPrefs.SetInt("Shield", 1);
 		RobotProperties onMission = Gear(true), inMenu = Gear(false);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.False(onMission.Saber.activeSelf || onMission.Shield.activeSelf);
 		Assert.True(!inMenu.Saber.activeSelf && inMenu.Shield.activeSelf);
 	}
@@ -114,7 +114,7 @@ public class PlayerRobotTests : SceneTest
 		fly.cam = Make("Camera");
 		fly.cam.transform.rotation = Quaternion.Euler(0, 90, 0);
 		fly.burners = new[] { Make("BurnerL", active: false), Make("BurnerR", active: false) };
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		fly.doFly();
 		Assert.False(body.useGravity || arm.useGravity);
@@ -123,7 +123,7 @@ public class PlayerRobotTests : SceneTest
 
 		CrossPlatformInputManager.SetAxis("Vertical", 0.5f);
 		CrossPlatformInputManager.SetAxis("Mouse X", 1f);
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.Equal(new Vector3(fly.flySpeed, 0, 0), body.velocity);
 		Assert.Equal(1.1f, Vector3.Distance(robot.transform.forward, new Vector3(0, 0, 1)) * 180 / System.MathF.PI, 2);
 
@@ -145,14 +145,14 @@ public class PlayerRobotTests : SceneTest
 		weapon.Camera.transform.localRotation = Quaternion.Euler(0, 30, 0);
 
 		weapon.aimlockcam();
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.True(cam.currentState.maxDistance == 2 && cam.overrideRight);
 		Assert.True(weapon.Gun.activeSelf && weapon.fire.activeSelf && !weapon.aimbtn.activeSelf);
 		Assert.Equal(weapon.Camera.transform.forward, robot.transform.forward);
 
 		weapon.unaimunlockcam();
 		weapon.Camera.transform.localRotation = Quaternion.identity;
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 		Assert.True(cam.currentState.maxDistance == 3 && !cam.overrideRight);
 		Assert.True(!weapon.Gun.activeSelf && !weapon.fire.activeSelf && weapon.aimbtn.activeSelf);
 		Assert.NotEqual(weapon.Camera.transform.forward, robot.transform.forward);
@@ -165,7 +165,7 @@ public class PlayerRobotTests : SceneTest
 		var controller = player.AddComponent<vThirdPersonController>();
 		controller.currentHealth = 20;
 		player.AddComponent<Damage_Bullets>().enemyBulletDamage = 10;
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Hit(player, "enemyBullet");
 		Hit(player, "Bullet");
@@ -185,7 +185,7 @@ public class PlayerRobotTests : SceneTest
 		body.useGravity = false;
 		body.isKinematic = true;
 		thrown.AddComponent<ThrowScript>().speed = 2;
-		Play(0.02f);
+		Play(Time.fixedDeltaTime);
 
 		Assert.True(body.useGravity && !body.isKinematic);
 		Assert.Equal(2f, body.velocity.y, 3);

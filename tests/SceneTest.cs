@@ -38,11 +38,11 @@ public abstract class SceneTest
 
 	protected static void Mission(int number) => PlayerPrefs.SetInt("Missons", number);
 
-	// Plays frames of 0.02 s for the given time.
+	// Plays frames one fixed step long for the given time.
 	protected static void Play(float seconds)
 	{
-		for (int frames = (int)Math.Round(seconds / 0.02f); frames > 0; frames--)
-			Host.Frame(0.02f);
+		for (int frames = (int)Math.Round(seconds / Time.fixedDeltaTime); frames > 0; frames--)
+			Host.Frame(Time.fixedDeltaTime);
 	}
 
 	// Plays until just before the given time from now, checks the condition is still false, then
